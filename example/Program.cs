@@ -1,0 +1,15 @@
+namespace Example {
+    using System;
+    using Felles;
+
+    static class Program {
+        [STAThread]
+        static void Main() {
+            FormAbout formAbout;
+            using( new WaitCursor() ) {
+                formAbout = new FormAbout();
+            }
+            formAbout.ShowDialog();
+        }
+    }
+}
