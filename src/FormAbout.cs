@@ -101,7 +101,7 @@ namespace Felles {
                     assemblies.GetName().Name.LastIndexOf("Microsoft")  < 0 &&
                     assemblies.GetName().Name.LastIndexOf("vshost")     < 0 &&
                     assemblies.GetName().Name.LastIndexOf("mscorlib")   < 0 &&
-                    assemblies.GetName().Name.LastIndexOf("Accessibility") < 0 && false == assemblies.CodeBase.Contains("GAC_MSIL") ) {
+                    assemblies.GetName().Name.LastIndexOf("Accessibility") < 0 && ( assemblies.IsDynamic || false == assemblies.CodeBase.Contains("GAC_MSIL") ) ) {
                         dataRow = dataTable.NewRow();
                         dataRow[0] = assemblies.GetName().Name;
                         // Version comes from the assembly name, not from an attribute, so it is

@@ -11,6 +11,7 @@ namespace Felles.Tests {
             List<string> columns = null;
             Dictionary<string, string> copyrights = null;
             DialogResult result;
+            System.AppDomain.CurrentDomain.DefineDynamicAssembly( new System.Reflection.AssemblyName( "Felles.Dynamic" ), System.Reflection.Emit.AssemblyBuilderAccess.Run );
             using( FormAbout form = new FormAbout() ) {
                 form.Shown += ( sender, e ) => {
                     title = form.Text;
@@ -29,6 +30,7 @@ namespace Felles.Tests {
             Assert.Equal( new[] { "Product", "Version", "Proc", "Copyright" }, columns );
             Assert.Equal( "", copyrights["Felles"] );
             Assert.Equal( "Copyright © Felles tests", copyrights["Felles.Tests"] );
+            Assert.Equal( "", copyrights["Felles.Dynamic"] );
             Assert.DoesNotContain( copyrights.Keys, n => n.Contains( "System" ) || n.Contains( "Microsoft" ) || n.Contains( "mscorlib" ) );
         }
     }
