@@ -93,22 +93,22 @@ namespace Felles {
             DataRow dataRow;
             // The list is a snapshot of assemblies loaded when the dialog opens; ones loaded later
             // do not appear.
-            foreach( System.Reflection.Assembly assemblies in System.AppDomain.CurrentDomain.GetAssemblies() ) {
+            foreach( System.Reflection.Assembly assembly in System.AppDomain.CurrentDomain.GetAssemblies() ) {
                 // An assembly is listed only if its name contains none of these substrings
                 // anywhere and it was not loaded from the MSIL global assembly cache, so a custom
                 // assembly whose name merely contains "System" is hidden too.
-                if( assemblies.GetName().Name.LastIndexOf("System")     < 0 &&
-                    assemblies.GetName().Name.LastIndexOf("Microsoft")  < 0 &&
-                    assemblies.GetName().Name.LastIndexOf("vshost")     < 0 &&
-                    assemblies.GetName().Name.LastIndexOf("mscorlib")   < 0 &&
-                    assemblies.GetName().Name.LastIndexOf("Accessibility") < 0 && ( assemblies.IsDynamic || false == assemblies.CodeBase.Contains("GAC_MSIL") ) ) {
+                if( assembly.GetName().Name.LastIndexOf("System")     < 0 &&
+                    assembly.GetName().Name.LastIndexOf("Microsoft")  < 0 &&
+                    assembly.GetName().Name.LastIndexOf("vshost")     < 0 &&
+                    assembly.GetName().Name.LastIndexOf("mscorlib")   < 0 &&
+                    assembly.GetName().Name.LastIndexOf("Accessibility") < 0 && ( assembly.IsDynamic || false == assembly.CodeBase.Contains("GAC_MSIL") ) ) {
                         dataRow = dataTable.NewRow();
-                        dataRow[0] = assemblies.GetName().Name;
+                        dataRow[0] = assembly.GetName().Name;
                         // Version comes from the assembly name, not from an attribute, so it is
                         // the identity version used for binding.
-                        dataRow[1] = assemblies.GetName().Version;
-                        dataRow[2] = assemblies.GetName().ProcessorArchitecture;
-                        dataRow[3] = ShowAssemblyCopyright( assemblies );
+                        dataRow[1] = assembly.GetName().Version;
+                        dataRow[2] = assembly.GetName().ProcessorArchitecture;
+                        dataRow[3] = ShowAssemblyCopyright( assembly );
                         dataTable.Rows.Add( dataRow );
                     }
             }
