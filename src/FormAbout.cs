@@ -79,7 +79,7 @@ namespace Felles {
             // Title and version label are replaced here, so the designer texts never show at run
             // time.
             this.Text = "Om " + System.Windows.Forms.Application.ProductName;
-            labelVersion.Text = "Version " + System.Windows.Forms.Application.ProductVersion.ToString();
+            labelVersion.Text = "Version " + System.Windows.Forms.Application.ProductVersion;
 
             DataTable dataTable = new DataTable();
             DataColumn dataColumnName = new DataColumn("Product");
@@ -114,7 +114,7 @@ namespace Felles {
             }
             // Binding after all rows are added lets the grid generate its four columns from the
             // table in one pass.
-            dataGridViewAssemblies.DataSource = (DataTable)dataTable;
+            dataGridViewAssemblies.DataSource = dataTable;
             // Sizing to all cells is set after binding so widths fit the loaded data.
             dataGridViewAssemblies.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.AllCells;
         }
